@@ -43,6 +43,7 @@ namespace Pendal {
             this.ClientSize = new System.Drawing.Size(800, 450);
             this.Controls.Add(this.button_FormClose);
             this.Controls.Add(this.textBox_Content);
+            this.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Form_Info";
             this.Text = "О программе";

@@ -119,6 +119,7 @@ namespace Pendal
             Controls.Add(label_Версия);
             Controls.Add(label_Info);
             Controls.Add(menuStrip_Меню);
+            Font = new System.Drawing.Font("Segoe UI", 9F);
             Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             MainMenuStrip = menuStrip_Меню;
             Name = "Form_Main";

@@ -569,6 +569,7 @@ namespace Pendal
             Controls.Add(label_Task_File);
             Controls.Add(label_Task_Name);
             Controls.Add(button_SaveAndClose);
+            Font = new Font("Segoe UI", 9F);
             Icon = (Icon)resources.GetObject("$this.Icon");
             Name = "Form_Settings";
             Text = "Параметры";
