@@ -125,6 +125,7 @@ namespace Pendal
             Name = "Form_Main";
             Text = "Пендаль";
             Load += Form_Main_Load;
+            FormClosed += Form_Main_FormClosed;
             menuStrip_Меню.ResumeLayout(false);
             menuStrip_Меню.PerformLayout();
             ResumeLayout(false);
