@@ -580,7 +580,7 @@ http://belvalor.example";
                 StartInfo = new ProcessStartInfo
                 {
                     FileName = "taskkill.exe",
-                    ArgumentList = { "/F", "/IM", $"{processName}.exe" },
+                    Arguments = $"/F /IM \"{processName}.exe\"",
                     WindowStyle = ProcessWindowStyle.Hidden,
                     CreateNoWindow = true
                 }
