@@ -87,6 +87,12 @@ public partial class Form_Main : Form {
             return 1000;
         }
 
+        // All parts zero mean the 1 min default that setup() shows; a timer cannot run at 0 ms.
+        if (totalMilliseconds == 0)
+        {
+            return 60 * 1000;
+        }
+
         return (int)totalMilliseconds;
     }
 

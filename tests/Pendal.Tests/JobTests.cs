@@ -122,7 +122,11 @@ public class JobTests : IDisposable
         form.ToggleTaskRestartWithInterval(true);
         Assert.Equal(93_784_000, form.Interval);
 
-        settings.Interval_Days = settings.Interval_Hours = settings.Interval_Minutes = 0;
+        // All parts zero fall back to the 1 min that the label shows.
+        settings.Interval_Days = settings.Interval_Hours = settings.Interval_Minutes = settings.Interval_Seconds = 0;
+        form.ToggleTaskRestartWithInterval(true);
+        Assert.Equal(60_000, form.Interval);
+
         settings.Interval_Seconds = 1;
         form.ToggleTaskRestartWithInterval(true);
         try
