@@ -150,9 +150,19 @@ namespace Pendal
             checkBox_KeepTaskAlive.Checked = Settings.Default.KeepTaskAlive;
             label_Current_KeepTaskAlive.Text = ((Settings.Default.KeepTaskAlive) ? "Включено" : "Отключено");
             checkBox_TaskRestartWithInterval.Checked = Settings.Default.TaskRestartWithInterval;
+            ShowCurrentInterval();
             label_Current_TaskRestartWithInterval.Text = (Settings.Default.TaskRestartWithInterval ? (GlobalVariables.DisplayedInterval + " Включено") : "Выключено");
 
-            ShowCurrentInterval();
+            // The boxes start from the stored interval, so changing one keeps the other parts.
+            // Each change stores all four boxes, so every part is read before any box is set.
+            int intervalDays = Settings.Default.Interval_Days;
+            int intervalHours = Settings.Default.Interval_Hours;
+            int intervalMinutes = Settings.Default.Interval_Minutes;
+            int intervalSeconds = Settings.Default.Interval_Seconds;
+            numericUpDown_Interval_Days.Value = intervalDays;
+            numericUpDown_Interval_Hours.Value = intervalHours;
+            numericUpDown_Interval_Minutes.Value = intervalMinutes;
+            numericUpDown_Interval_Seconds.Value = intervalSeconds;
             // Needed even after setting Checked, because CheckedChanged does not fire when the
             // stored value equals the checkbox default.
             UpdateIntervalControlsVisibility();

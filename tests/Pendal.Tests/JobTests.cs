@@ -158,7 +158,7 @@ public class JobTests : IDisposable
 
         var minutes = (NumericUpDown)Find("numericUpDown_Interval_Minutes");
         var seconds = (NumericUpDown)Find("numericUpDown_Interval_Seconds");
-        minutes.Value = 1;
+        // Only the seconds change; the stored minute stays.
         seconds.Value = 5;
         Assert.Equal((1, 5), (settings.Interval_Minutes, settings.Interval_Seconds));
         minutes.Value = 0;
