@@ -402,6 +402,9 @@ http://belvalor.example";
                 // An instance whose Responding cannot be read counts as hung.
                 hungFound = true;
             }
+            finally {
+                p.Dispose();
+            }
         }
 
         if (respondingFound) return TaskStatus.RunningAndResponding;
@@ -512,7 +515,7 @@ http://belvalor.example";
                 try
                 {
                     // A failed start is swallowed. The finally block still clears the flag.
-                    Process.Start(startInfo);
+                    Process.Start(startInfo)?.Dispose();
                 }
                 catch (Exception)
                 {
@@ -552,6 +555,7 @@ http://belvalor.example";
             
             // Descendants are gathered before any process is ended.
             FindChildProcesses(process.Id, allPidsToKill);
+            process.Dispose();
         }
 
         foreach (var pid in allPidsToKill)
@@ -581,7 +585,7 @@ http://belvalor.example";
         // codes are ignored.
         try
         {
-            var taskkill = new Process
+            using var taskkill = new Process
             {
                 StartInfo = new ProcessStartInfo
                 {
