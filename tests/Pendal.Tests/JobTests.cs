@@ -4,8 +4,9 @@ using Pendal.Properties;
 namespace Pendal.Tests;
 
 /// <summary>
-/// One test a job, through the forms as the program joins them. The task is a copy of /bin/sleep
-/// under a unique name; every process with that name was started here and is ended by its id.
+/// Each test drives one feature through the forms, wired as the program wires them. The task is
+/// a copy of /bin/sleep under a unique name; every process with that name was started here and is
+/// ended by its id.
 /// </summary>
 public class JobTests : IDisposable
 {
